@@ -1077,8 +1077,8 @@ namespace RenreZa
 
         private void menuStrip1_ItemAdded(object sender, ToolStripItemEventArgs e)
         {
-            // Menu items added with empty text are hidden.
-            if (e.Item.Text.Length == 0)
+            // Menu items added with empty (or, under Mono, null) text are hidden.
+            if (string.IsNullOrEmpty(e.Item.Text))
             {
                 e.Item.Visible = false;
             }

@@ -1,0 +1,33 @@
+using System;
+using System.IO.Ports;
+
+namespace RenreZa.app
+{
+    /// <summary>
+    /// 端口操作: the serial port opened with Cinf's port settings
+    /// </summary>
+    class Cportinfo
+    {
+        public SerialPort seriaPort = new SerialPort();
+
+        public void OpenPort()
+        {
+            ClosePort();
+            seriaPort.PortName = Cinf.portName;
+            seriaPort.BaudRate = Cinf.baudRate;
+            seriaPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), Cinf.stopBits);
+            seriaPort.DataBits = 8;
+            seriaPort.Parity = Parity.None;
+            seriaPort.ReadTimeout = Cinf.readTimeOut;
+            seriaPort.Open();
+        }
+
+        public void ClosePort()
+        {
+            if (seriaPort.IsOpen)
+            {
+                seriaPort.Close();
+            }
+        }
+    }
+}
