@@ -21,6 +21,12 @@ namespace RenreZa.app
             Ygdata = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=data\\record";
         }
 
+        // 读取另一文件夹的记录数据库 (the record databases restored into bakout)
+        public Cdata(string folder) : this()
+        {
+            Ygdata = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.IO.Path.Combine(folder, "record");
+        }
+
         public void GetSvAdd(int id, out List<int> oSvList)
         {
             oSvList = new List<int>();
