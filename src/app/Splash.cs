@@ -42,7 +42,6 @@ namespace RenreZa.app
 
         public static string Status
         {
-            get { return lstatus == null ? "" : lstatus.Text; }
             set
             {
                 if (frm != null)
