@@ -126,6 +126,11 @@ namespace RenreZa
         //添加状态视图消息
         public void addview(int addr, int channel, string mesg)
         {
+            addview(listView1, addr, channel, mesg);
+        }
+        // 也供 FShow_Grid, FShow_chart 的消息列表使用
+        internal static void addview(ListView listView1, int addr, int channel, string mesg)
+        {
             if (listView1.Items.Count > 100)
             {
                 listView1.Clear();
