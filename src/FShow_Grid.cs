@@ -70,6 +70,7 @@ namespace RenreZa
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView1.DefaultCellStyle.Font = new Font("Arial", 12F, FontStyle.Bold);
+            this.dataGridView1.RowTemplate.Height = 30;
             this.dataGridView1.Name = "dataGridView1";
             // 
             // listView1
