@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using RenreZa.app;
+using RenreZa.Usercontrol;
 
 namespace RenreZa
 {
@@ -14,7 +15,7 @@ namespace RenreZa
     {
         private IContainer components;
         private DataGridView dataGridView1;
-        private ListView listView1;
+        private MessList listView1;
         private Timer timer1;
 
         public FShow_Grid()
@@ -25,7 +26,7 @@ namespace RenreZa
         //添加状态视图消息
         public void addview(int addr, int channel, string mesg)
         {
-            FShow_meter.addview(listView1, addr, channel, mesg);
+            listView1.addview(addr, channel, mesg);
         }
 
         // The worker thread writes Cinf.tracktable, so the grid copies it here on the UI thread.
@@ -57,7 +58,7 @@ namespace RenreZa
         {
             this.components = new Container();
             this.dataGridView1 = new DataGridView();
-            this.listView1 = new ListView();
+            this.listView1 = new MessList();
             this.timer1 = new Timer(this.components);
             // 
             // dataGridView1
@@ -72,15 +73,6 @@ namespace RenreZa
             this.dataGridView1.DefaultCellStyle.Font = new Font("Arial", 12F, FontStyle.Bold);
             this.dataGridView1.RowTemplate.Height = 30;
             this.dataGridView1.Name = "dataGridView1";
-            // 
-            // listView1
-            // 
-            this.listView1.Dock = DockStyle.Bottom;
-            this.listView1.Height = 110;
-            this.listView1.MultiSelect = false;
-            this.listView1.Name = "listView1";
-            this.listView1.Sorting = SortOrder.Descending;
-            this.listView1.View = View.List;
             // 
             // timer1
             // 

@@ -15,7 +15,7 @@ namespace RenreZa
     {
         private IContainer components;
         private CurveChart curveChart1;
-        private ListView listView1;
+        private MessList listView1;
         private Timer timer1;
 
         public FShow_chart()
@@ -26,7 +26,7 @@ namespace RenreZa
         //添加状态视图消息
         public void addview(int addr, int channel, string mesg)
         {
-            FShow_meter.addview(listView1, addr, channel, mesg);
+            listView1.addview(addr, channel, mesg);
         }
 
         // 采样: while monitoring runs, each meter's reading becomes a point of the curve named by
@@ -57,22 +57,13 @@ namespace RenreZa
         {
             this.components = new Container();
             this.curveChart1 = new CurveChart();
-            this.listView1 = new ListView();
+            this.listView1 = new MessList();
             this.timer1 = new Timer(this.components);
             // 
             // curveChart1
             // 
             this.curveChart1.Dock = DockStyle.Fill;
             this.curveChart1.Name = "curveChart1";
-            // 
-            // listView1
-            // 
-            this.listView1.Dock = DockStyle.Bottom;
-            this.listView1.Height = 110;
-            this.listView1.MultiSelect = false;
-            this.listView1.Name = "listView1";
-            this.listView1.Sorting = SortOrder.Descending;
-            this.listView1.View = View.List;
             // 
             // timer1
             // 
