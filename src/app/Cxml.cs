@@ -16,6 +16,17 @@ namespace RenreZa.app
         }
 
         /// <summary>
+        /// Writes one setting back into inf.xml.
+        /// </summary>
+        public void setvlu(string name, string value)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load("inf.xml");
+            doc.DocumentElement[name].InnerText = value;
+            doc.Save("inf.xml");
+        }
+
+        /// <summary>
         /// Reads the meter list (address, channel, name) into a table.
         /// </summary>
         public static DataTable Xml2Dt(string file)
