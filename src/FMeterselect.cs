@@ -17,13 +17,13 @@ namespace RenreZa
         private Cseia myseia = new Cseia();
         private Cdata mydata = new Cdata();
         private Cportinfo myPort = new Cportinfo();
-        private DataTable m_dt; //仪表列表
+        internal DataTable m_dt; //仪表列表
 
         private Panel panel1;
         private Label label1;
-        private ComboBox cmeterType;
+        internal ComboBox cmeterType;
         private Label label2;
-        private ComboBox cmeterSv;
+        internal ComboBox cmeterSv;
         private Label label3;
         private NumericUpDown naddrFrom;
         private Label label4;
@@ -139,6 +139,11 @@ namespace RenreZa
         {
             grid.EndEdit();
             BindingContext[m_dt].EndCurrentEdit();
+            // A row left without address or channel (the grid's new row, once current) is no meter.
+            foreach (DataRow dr in m_dt.Select("address is null or channel is null"))
+            {
+                dr.Delete();
+            }
             m_dt.AcceptChanges();
             int type = (int)cmeterType.SelectedItem;
             int sv = cmeterSv.SelectedIndex == 0 ? -1 : int.Parse(cmeterSv.Text);

@@ -12,9 +12,9 @@ namespace RenreZa
     {
         private Cxml myxml = new Cxml();
 
-        private ComboBox cportName;
-        private ComboBox cbaudRate;
-        private ComboBox cstopBits;
+        internal ComboBox cportName;
+        internal ComboBox cbaudRate;
+        internal ComboBox cstopBits;
         private Button bok;
         private Button bcancel;
 

@@ -12,14 +12,14 @@ namespace RenreZa
     {
         private Cxml myxml = new Cxml();
 
-        private TextBox tmeterTime;
-        private CheckBox callowError;
-        private TextBox tcolumns;
-        private ComboBox cmeterPD;
-        private TextBox tusbTime;
-        private TextBox tuiTime;
-        private TextBox tmeterHH;
-        private TextBox tmeterLL;
+        internal TextBox tmeterTime;
+        internal CheckBox callowError;
+        internal TextBox tcolumns;
+        internal ComboBox cmeterPD;
+        internal TextBox tusbTime;
+        internal TextBox tuiTime;
+        internal TextBox tmeterHH;
+        internal TextBox tmeterLL;
         private Button bok;
         private Button bcancel;
 
