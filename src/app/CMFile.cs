@@ -11,7 +11,7 @@ namespace RenreZa.app
         public static bool OutFileExits() {
             string[] dbnames={"record0.mdb","record1.mdb","record2.mdb","record3.mdb","record4.mdb","record5.mdb","record6.mdb","record7.mdb","recordCache.mdb"};
             foreach(string  fn in  dbnames)
-                if(!System.IO.File.Exists( "bakout\\"+fn))return false;
+                if(!System.IO.File.Exists(Path.Combine("bakout", fn)))return false;
             
             return true;
         }
@@ -26,7 +26,7 @@ namespace RenreZa.app
             try
             {
                 foreach (string fn in dbnames)
-                    System.IO.File.Copy("factory\\" + fn, "data\\" + fn, true);
+                    System.IO.File.Copy(Path.Combine("factory", fn), Path.Combine("data", fn), true);
                  
             }
             catch (Exception err)

@@ -56,7 +56,7 @@ namespace RenreZa.app
                     // staticFile ends in a separator, so the entry name is the path below the
                     // source folder: source "C:\data\" and file "C:\data\sub\a.mdb" give
                     // "sub\a.mdb". Empty folders add no entry.
-                    string tempFile = file.Substring(staticFile.LastIndexOf( "\\")+1);
+                    string tempFile = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar)+1);
 
                     ZipEntry entry = new ZipEntry(tempFile);
 
