@@ -1,14 +1,102 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
+using RenreZa.app;
 
 namespace RenreZa
 {
-    // Placeholder: filled by its own issue.
+    /// <summary>
+    /// 数据备份: the nine record databases of data/ into one zip file
+    /// </summary>
     public class Fbakdata : Form
     {
+        private Label label1;
+        private Button button1;
+        private Button button2;
+        private SaveFileDialog saveFileDialog1;
+
         public Fbakdata()
         {
-            Name = "Fbakdata";
-            Text = "Database Backup";
+            InitializeComponent();
+        }
+
+        //备份到zip文件 (entries at its top level)
+        internal static void Backup(string zipfile)
+        {
+            new Czipfile().CreateZip("data", zipfile);
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            saveFileDialog1.FileName = "bak" + DateTime.Now.ToString("yyyyMMddHHmm") + ".zip";
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            try
+            {
+                Backup(saveFileDialog1.FileName);
+            }
+            catch (Exception err)
+            {
+                CMessageBox.ShowMsg(err.Message, 2);
+                return;
+            }
+            CMessageBox.ShowMsg("Complete.", 1);
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private void InitializeComponent()
+        {
+            this.label1 = new Label();
+            this.button1 = new Button();
+            this.button2 = new Button();
+            this.saveFileDialog1 = new SaveFileDialog();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.Location = new Point(20, 20);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(300, 40);
+            this.label1.Text = "All recorded data and logs will be saved into one backup file (.zip).";
+            // 
+            // button1
+            // 
+            this.button1.Location = new Point(130, 75);
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(90, 23);
+            this.button1.Text = "Backup...";
+            this.button1.Click += new EventHandler(this.button1_Click);
+            // 
+            // button2
+            // 
+            this.button2.DialogResult = DialogResult.Cancel;
+            this.button2.Location = new Point(230, 75);
+            this.button2.Name = "button2";
+            this.button2.Size = new Size(90, 23);
+            this.button2.Text = "Cancel";
+            // 
+            // saveFileDialog1
+            // 
+            this.saveFileDialog1.Filter = "Backup file (*.zip)|*.zip";
+            this.saveFileDialog1.Title = "Database Backup";
+            // 
+            // Fbakdata
+            // 
+            this.AcceptButton = this.button1;
+            this.CancelButton = this.button2;
+            this.ClientSize = new Size(340, 115);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.button2);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Fbakdata";
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Database Backup";
+            this.ResumeLayout(false);
         }
     }
 }
