@@ -29,7 +29,7 @@ namespace RenreZa
         private void showcount()
         {
             DataTable dt = new DataTable();
-            dt.Columns.Add("Key");
+            dt.Columns.Add("Key").ColumnMapping = MappingType.Hidden;
             dt.Columns.Add("Database");
             dt.Columns.Add("Table");
             dt.Columns.Add("Records", typeof(int));
@@ -41,7 +41,6 @@ namespace RenreZa
                     dt.Rows.Add(i + ":" + t, "record" + db, i < 8 ? "cha" + t : "log", counts[t]);
             }
             dataGridView1.DataSource = dt;
-            dataGridView1.Columns["Key"].Visible = false;
         }
 
         internal void clear(string key)
