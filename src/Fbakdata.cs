@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using RenreZa.app;
 
 namespace RenreZa
@@ -24,6 +26,41 @@ namespace RenreZa
         internal static void Backup(string zipfile)
         {
             new Czipfile().CreateZip("data", zipfile);
+        }
+
+        //恢复备份到bakout; true when it then holds all nine databases
+        internal static bool Restore(string zipfile)
+        {
+            // Files of an earlier restore must not complete a backup that lacks them.
+            if (Directory.Exists("bakout"))
+                foreach (string f in Directory.GetFiles("bakout"))
+                    CMFile.delfile(f);
+            try
+            {
+                UnZipClass.UnZip(zipfile, "bakout" + Path.DirectorySeparatorChar);
+            }
+            catch (ZipException)
+            {
+            }
+            return CMFile.OutFileExits();
+        }
+
+        //选择备份文件并恢复 (the Recovery screens' first step)
+        internal static bool PickAndRestore()
+        {
+            OpenFileDialog od = new OpenFileDialog();
+            od.Filter = "Backup file (*.zip)|*.zip";
+            od.Title = "Open Backup";
+            if (od.ShowDialog() != DialogResult.OK)
+            {
+                return false;
+            }
+            if (Restore(od.FileName))
+            {
+                return true;
+            }
+            CMessageBox.ShowMsg("The file is not a complete backup.", 2);
+            return false;
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -43,6 +43,41 @@ namespace RenreZa.Tests
             z.Close();
         }
 
+        static DataTable Rows(Cdata d)
+        {
+            DataTable t = d.searchdate("2000-01-01 00:00:00", "2999-01-01 00:00:00",
+                new List<CMeterxy> { new CMeterxy { Addr = 3, Channel = 5 }, new CMeterxy { Addr = 4, Channel = 5 } }, 16);
+            t.Merge(d.LogSearch("2000-01-01 00:00:00", "2999-01-01 00:00:00"));
+            return t;
+        }
+
+        [Test]
+        public void ABackupRestoredIntoBakoutGivesTheRowsDataHeldWhenItWasMade()
+        {
+            DataTable before = Rows(new Cdata());
+            Assert.AreEqual(4, before.Rows.Count);
+            Fbakdata.Backup("b.zip");
+            CMFile.clearuserdb();
+            Assert.IsTrue(Fbakdata.Restore("b.zip"));
+            DataTable after = Rows(new Cdata("bakout"));
+            Assert.AreEqual(before.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)),
+                after.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.AreEqual(0, Rows(new Cdata()).Rows.Count);
+        }
+
+        [Test]
+        public void AnIncompleteBackupOrAFileThatIsNoZipIsRefusedAfterAFullRestore()
+        {
+            Fbakdata.Backup("full.zip");
+            File.Delete(Path.Combine("data", "record5.mdb"));
+            Fbakdata.Backup("part.zip");
+            File.WriteAllText("none.zip", "no zip");
+            Assert.IsTrue(Fbakdata.Restore("full.zip"));
+            Assert.IsFalse(Fbakdata.Restore("part.zip"));
+            Assert.IsTrue(Fbakdata.Restore("full.zip"));
+            Assert.IsFalse(Fbakdata.Restore("none.zip"));
+        }
+
         [Test]
         public void ClearingATableEmptiesOnlyThatTable()
         {
