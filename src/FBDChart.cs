@@ -1,14 +1,15 @@
-using System.Windows.Forms;
-
 namespace RenreZa
 {
-    // Placeholder: filled by its own issue.
-    public class FBDChart : Form
+    /// <summary>
+    /// 备份曲线: Data Curve on a backup restored into bakout
+    /// </summary>
+    class FBDChart : FDChart
     {
-        public FBDChart()
+        public FBDChart() : base("bakout")
         {
             Name = "FBDChart";
             Text = "Historical Data Curve";
+            Fbakdata.RestoreOnShown(this);
         }
     }
 }

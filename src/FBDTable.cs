@@ -1,14 +1,15 @@
-using System.Windows.Forms;
-
 namespace RenreZa
 {
-    // Placeholder: filled by its own issue.
-    public class FBDTable : Form
+    /// <summary>
+    /// 备份报表: Data Reports on a backup restored into bakout
+    /// </summary>
+    class FBDTable : FDTable
     {
-        public FBDTable()
+        public FBDTable() : base("bakout")
         {
             Name = "FBDTable";
             Text = "Historical Data Reports";
+            Fbakdata.RestoreOnShown(this);
         }
     }
 }

@@ -1,14 +1,15 @@
-using System.Windows.Forms;
-
 namespace RenreZa
 {
-    // Placeholder: filled by its own issue.
-    public class FBLog : Form
+    /// <summary>
+    /// 历史日志: Log Record on a backup restored into bakout
+    /// </summary>
+    class FBLog : FLog
     {
-        public FBLog()
+        public FBLog() : base("bakout")
         {
             Name = "FBLog";
             Text = "Historical Log Record";
+            Fbakdata.RestoreOnShown(this);
         }
     }
 }

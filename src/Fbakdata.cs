@@ -45,7 +45,17 @@ namespace RenreZa
             return CMFile.OutFileExits();
         }
 
-        //选择备份文件并恢复 (the Recovery screens' first step)
+        //恢复屏幕: once shown, the user picks the backup; the screen closes when none is restored
+        internal static void RestoreOnShown(Form recovery)
+        {
+            recovery.Shown += delegate
+            {
+                if (!PickAndRestore())
+                    recovery.Close();
+            };
+        }
+
+        //选择备份文件并恢复
         internal static bool PickAndRestore()
         {
             OpenFileDialog od = new OpenFileDialog();
