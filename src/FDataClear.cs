@@ -70,10 +70,7 @@ namespace RenreZa
 
         private void button2_Click(object sender, EventArgs e)
         {
-            if (CMessageBox.ShowMsg("All recorded data and logs will be deleted. Continue?", 3) == DialogResult.OK)
-            {
-                reset();
-            }
+            reset();
         }
 
         //关闭时启用开始监测按键
