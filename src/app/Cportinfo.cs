@@ -20,6 +20,9 @@ namespace RenreZa.app
             seriaPort.Parity = Parity.None;
             seriaPort.ReadTimeout = Cinf.readTimeOut;
             seriaPort.Open();
+            // Bytes that came while the port was closed (a pty keeps them; a serial line loses them)
+            // would be taken for the next reply.
+            seriaPort.DiscardInBuffer();
         }
 
         public void ClosePort()
