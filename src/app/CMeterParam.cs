@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace RenreZa.app
 {
@@ -87,7 +88,7 @@ namespace RenreZa.app
                 {
                     byte[] request = myseia.Write_Modbas(addr, Convert.ToInt32(dr["Register"]), short.Parse(dr["Value"].ToString()));
                     byte[] reply = Exchange(request, 8);
-                    if (reply == null || Convert.ToBase64String(reply) != Convert.ToBase64String(request))
+                    if (reply == null || !reply.SequenceEqual(request))
                     {
                         return string.Format("{0}: the meter did not confirm the write.", dr["Name"]);
                     }
