@@ -32,6 +32,17 @@ namespace RenreZa.Tests
             Task<string> line = meters.StandardOutput.ReadLineAsync();
             Assert.IsTrue(line.Wait(30000), "the meter stand-in did not start");
             port = line.Result;
+            // Without the shim the README's command preloads, opening fails here rather than in a
+            // message box that would hang the run.
+            try
+            {
+                using (System.IO.Ports.SerialPort sp = new System.IO.Ports.SerialPort(port)) { sp.Open(); }
+            }
+            catch
+            {
+                StopMeters();
+                throw;
+            }
         }
 
         [TestFixtureTearDown]
