@@ -62,9 +62,6 @@ namespace RenreZa.Tests
             inf.DocumentElement["MeterSv"].InnerText = "0";
             inf.DocumentElement["MeterId"].InnerText = meterId;
             inf.Save("inf.xml");
-            // The program makes one Form1; each test's Form1 lays out the shared table anew.
-            Cinf.tracktable.Rows.Clear();
-            Cinf.tracktable.Columns.Clear();
             main = new Form1(new List<string>());
             main.Show();
             return main;

@@ -136,11 +136,8 @@ namespace RenreZa.Tests
             }
         }
 
-        // Form1 is loaded once per run of the program: its Load adds the table's columns to the
-        // shared tracking table, which a second Form1 in the same process finds already there.
         private static Form1 Start()
         {
-            Cinf.tracktable = new DataTable("tracktable");
             Form1 f = new Form1(new List<string>());
             f.Show();
             return f;

@@ -22,7 +22,6 @@ namespace RenreZa.Tests
         public void SetUp()
         {
             Workspace.Fresh();
-            Cinf.tracktable = new DataTable("tracktable"); // one Form1 per run in the program
             // Form1's load builds the tracking table: meters 1:0, 1:1, 2:0 in 4 columns.
             main = new Form1(new List<string>());
             main.Show();
@@ -33,7 +32,6 @@ namespace RenreZa.Tests
         {
             Cinf.onworking = false;
             main.Dispose();
-            Cinf.tracktable = new DataTable("tracktable");
         }
 
         private static T Find<T>(Control parent) where T : Control

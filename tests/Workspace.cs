@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using RenreZa.app;
 
 namespace RenreZa.Tests
 {
@@ -27,6 +28,8 @@ namespace RenreZa.Tests
                 File.Copy(f, Path.Combine(dir, "factory", Path.GetFileName(f)));
             }
             Directory.SetCurrentDirectory(dir);
+            // The program makes one Form1, whose Load lays out the shared tracking table.
+            Cinf.tracktable = new System.Data.DataTable("tracktable");
             return dir;
         }
     }
