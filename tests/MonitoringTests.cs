@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using System.Xml;
 using NUnit.Framework;
 using RenreZa.app;
 
@@ -55,13 +54,11 @@ namespace RenreZa.Tests
         Form1 Open(string meterId)
         {
             Workspace.Fresh();
-            XmlDocument inf = new XmlDocument();
-            inf.Load("inf.xml");
-            inf.DocumentElement["PortName"].InnerText = port;
-            inf.DocumentElement["MeterTime"].InnerText = "200";
-            inf.DocumentElement["MeterSv"].InnerText = "0";
-            inf.DocumentElement["MeterId"].InnerText = meterId;
-            inf.Save("inf.xml");
+            Cxml inf = new Cxml();
+            inf.setvlu("PortName", port);
+            inf.setvlu("MeterTime", "200");
+            inf.setvlu("MeterSv", "0");
+            inf.setvlu("MeterId", meterId);
             main = new Form1(new List<string>());
             main.Show();
             return main;
