@@ -44,7 +44,8 @@ namespace RenreZa
             {
                 while (true)
                 {
-                    if (!Cinf.onworking)
+                    // With no meter to show, it waits as when monitoring is off rather than spin.
+                    if (!Cinf.onworking || Cinf.PvCount == 0)
                     {
                         if (!token.WaitHandle.WaitOne(400))
                         {
@@ -92,6 +93,7 @@ namespace RenreZa
             {
                 FSet_meter f = new FSet_meter(e.m_Addr, e.m_Channel);
                 f.ShowDialog();
+                f.Dispose();
                 ((Form1)this.ParentForm).StartThread();
             }
         }

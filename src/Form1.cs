@@ -121,14 +121,13 @@ namespace RenreZa
             creatshowdt(selectMeterdt);
 
             //窗体定位
-            if (checkchildfrm("FShow_meter"))
+            if (!checkchildfrm("FShow_meter"))
             {
-                return;
+                FShow_meter fm = new FShow_meter();
+                fm.MdiParent = this;
+                fm.Show();
+                fm.WindowState = FormWindowState.Maximized;
             }
-            FShow_meter fm = new FShow_meter();
-            fm.MdiParent = this;
-            fm.Show();
-            fm.WindowState = FormWindowState.Maximized;
 
             //启动监测线程
             if (Cinf.onworking)
@@ -321,7 +320,7 @@ namespace RenreZa
                     // characters are ever picked.
                     tempi = tempi > 4 ? 0 : tempi + 1;
                     // A closed port ends this pass over the meters. In the main loop the outer
-                    // while then starts the next pass.
+                    // while then ends the worker.
                     if (!myPort.seriaPort.IsOpen) { break; }
                     //控制界面最高显示速度(ms)
                     if (Cinf.UITime > 0 && token.WaitHandle.WaitOne(Cinf.UITime)) { return; }
@@ -355,7 +354,8 @@ namespace RenreZa
                     SynReceiveSv(i); //同步读取并解析信号
                 }
             }
-            while (true)
+            // The worker ends when it is cancelled, the port has closed or there is no meter to poll.
+            while (!token.IsCancellationRequested && myPort.seriaPort.IsOpen && Cinf.PvCount > 0)
             {
                 //发送查询并读取数据流
                 for (int i = 0; i < Cinf.PvCount; i++)
@@ -552,14 +552,18 @@ namespace RenreZa
                 messageTxt = string.Format("[{0}]Meter{1}#{2}:{3}", DateTime.Now.ToString("HH:mm:ss"),paddr,pchannel, pvalues),
                 dateTime = DateTime.Now
             };
-            if (messList.Contains(sms)) { return; }//已存在
-
-            messList.Add(sms);//加入消息列表
-            // Once more than 60 messages pile up they are flushed. With recording off they are
-            // simply dropped.
-            if (messList.Count > 60)
+            // The worker adds here while the UI thread may be saving the list (SaveLog on closing).
+            lock (messList)
             {
-                SaveLog();
+                if (messList.Contains(sms)) { return; }//已存在
+
+                messList.Add(sms);//加入消息列表
+                // Once more than 60 messages pile up they are flushed. With recording off they are
+                // simply dropped.
+                if (messList.Count > 60)
+                {
+                    SaveLog();
+                }
             }
             // Post_alm is called from the worker, so the status label and child views are updated
             // through Invoke.
@@ -585,28 +589,34 @@ namespace RenreZa
         /// </summary>
         private void SaveLog()
         {
-            if (!m_Record)
+            lock (messList)
             {
-                messList.Clear();
-                return;
-            }
-            // The log table is refilled with only the current batch of messages.
-            m_dtLog.Rows.Clear();
-            foreach (CMess msg in messList)
-            {
-                DataRow dr = m_dtLog.NewRow();
-                dr[0] = msg.messageTxt;
-                m_dtLog.Rows.Add(dr);
-            }
-            if (m_dtLog.Rows.Count > 0)
-            {
-                // The database insert runs on its own task, and messList is cleared only after
-                // that insert finishes.
-                Task.Factory.StartNew(() =>
+                if (!m_Record)
                 {
-                    mydata.insertlog(m_dtLog);//insert to DB
                     messList.Clear();
-                });
+                    return;
+                }
+                // The log table is refilled with only the current batch of messages.
+                m_dtLog.Rows.Clear();
+                foreach (CMess msg in messList)
+                {
+                    DataRow dr = m_dtLog.NewRow();
+                    dr[0] = msg.messageTxt;
+                    m_dtLog.Rows.Add(dr);
+                }
+                // The batch is taken from messList now, and the insert gets its own copy of the
+                // table, so messages posted meanwhile are neither lost nor inserted twice.
+                messList.Clear();
+                if (m_dtLog.Rows.Count > 0)
+                {
+                    DataTable dtLog = m_dtLog.Copy();
+                    // The database insert runs on its own task, with its own Cdata, since the
+                    // recording task may be using mydata's connection meanwhile.
+                    Task.Factory.StartNew(() =>
+                    {
+                        new Cdata().insertlog(dtLog);//insert to DB
+                    });
+                }
             }
         }
 
@@ -616,7 +626,9 @@ namespace RenreZa
         private void Stop_Work()
         {
             if (m_Task == null) { return; }
-            if (m_Task.IsCompleted) { return; }
+            // A worker that ended by itself (send error, closed port) still leaves the port and
+            // buttons to reset here; only a stop already made returns.
+            if (m_Task.IsCompleted && !Cinf.onworking) { return; }
             tokenSource.Cancel();
             // The UI thread pumps messages while it waits, so an Invoke the worker is blocked on
             // can still run and let the worker reach its cancellation check; a plain blocking wait

@@ -79,6 +79,19 @@ namespace RenreZa.Tests
         }
 
         [Test]
+        public void UnZipWritesTheEntriesAfterAnEmptyFileAndThoseInASubfolder()
+        {
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create("n.zip")))
+            {
+                zip.PutNextEntry(new ZipEntry("empty.mdb") { Size = 0 });
+                zip.PutNextEntry(new ZipEntry("sub/b.mdb"));
+                zip.Write(new byte[] { 1, 2, 3 }, 0, 3);
+            }
+            UnZipClass.UnZip("n.zip", "out" + Path.DirectorySeparatorChar);
+            CollectionAssert.AreEqual(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine("out", "sub", "b.mdb")));
+        }
+
+        [Test]
         public void ClearingATableEmptiesOnlyThatTable()
         {
             using (FDataClear f = new FDataClear())

@@ -111,6 +111,20 @@ namespace RenreZa.Tests
         }
 
         [Test]
+        public void WithNoMeterSelectedTheWorkerEndsAndStopResetsSoMonitoringStartsAgain()
+        {
+            Open("16");
+            DataTable meters = Cxml.Xml2Dt("MeterList.xml");
+            main.ResetParam(16, meters.Clone(), "none", 0);
+            Task worker = (Task)typeof(Form1).GetField("m_Task", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.IsTrue(Until(() => worker.IsCompleted));
+            Item("toolStripButton2").PerformClick();
+            Assert.AreEqual("Start Monitoring", Item("toolStripButton2").Text);
+            main.ResetParam(16, meters, "TC", 0);
+            Assert.IsTrue(Until(() => Reading(0) == "253"));
+        }
+
+        [Test]
         public void RecordingStoresTheReadingsOnTheTimerTick()
         {
             Open("16");

@@ -257,16 +257,23 @@ namespace RenreZa.app
             using (cn = new OleDbConnection(Yginf))
             {
                 cn.Open();
-                cmd = new OleDbCommand("select id from userdb where Uname=@Uname and Upass=@Upass", cn);
+                cmd = new OleDbCommand("select Upass from userdb where Uname=@Uname", cn);
                 cmd.Parameters.Add(new OleDbParameter("@Uname", username));
-                cmd.Parameters.Add(new OleDbParameter("@Upass", pwd));
-                if (cmd.ExecuteScalar() == null)
+                object upass = cmd.ExecuteScalar();
+                if (upass == null || !PassMatches(userpwd, pwd, upass.ToString()))
                 {
                     return false;
                 }
                 else
                 {
-
+                    // An older unsalted MD5 entry is stored again in the salted form once it matched.
+                    if (upass.ToString() == pwd)
+                    {
+                        cmd = new OleDbCommand("update userdb set Upass=@Upass where Uname=@Uname", cn);
+                        cmd.Parameters.Add(new OleDbParameter("@Upass", SaltedPass(userpwd, null)));
+                        cmd.Parameters.Add(new OleDbParameter("@Uname", username));
+                        cmd.ExecuteNonQuery();
+                    }
                     return true;
                 }
             }
@@ -279,17 +286,14 @@ namespace RenreZa.app
             md = md5.ComputeHash(md);
             string pwd1 = BitConverter.ToString(md);
             pwd1 = pwd1.Replace("-", "");
-            md = System.Text.Encoding.Default.GetBytes(userpwd2);
-            md = md5.ComputeHash(md);
-            string pwd2 = BitConverter.ToString(md);
-            pwd2 = pwd2.Replace("-", "");
+            string pwd2 = SaltedPass(userpwd2, null);
             using (cn = new OleDbConnection(Yginf))
             {
                 cn.Open();
-                cmd = new OleDbCommand("select id from userdb where Uname=@Uname and Upass=@Upass", cn);
+                cmd = new OleDbCommand("select Upass from userdb where Uname=@Uname", cn);
                 cmd.Parameters.Add(new OleDbParameter("@Uname", username));
-                cmd.Parameters.Add(new OleDbParameter("@Upass", pwd1));
-                if (cmd.ExecuteScalar() == null)
+                object upass = cmd.ExecuteScalar();
+                if (upass == null || !PassMatches(userpwd1, pwd1, upass.ToString()))
                 {
                     return false;
                 }
@@ -304,6 +308,27 @@ namespace RenreZa.app
 
             return true;
 
+        }
+
+        // Upass holds an 8-byte salt and a 16-byte PBKDF2 hash of the password as 32 Base64
+        // characters. A null salt makes a new random one.
+        private static string SaltedPass(string userpwd, byte[] salt)
+        {
+            if (salt == null)
+            {
+                salt = new byte[8];
+                RandomNumberGenerator.Create().GetBytes(salt);
+            }
+            byte[] upass = new byte[24];
+            salt.CopyTo(upass, 0);
+            new Rfc2898DeriveBytes(userpwd, salt, 10000).GetBytes(16).CopyTo(upass, 8);
+            return Convert.ToBase64String(upass);
+        }
+
+        // An older entry holds the unsalted MD5 of the password as 32 hex digits (md5pwd).
+        private static bool PassMatches(string userpwd, string md5pwd, string upass)
+        {
+            return upass == md5pwd || upass == SaltedPass(userpwd, Convert.FromBase64String(upass).Take(8).ToArray());
         }
     }
 }

@@ -17,16 +17,15 @@ namespace RenreZa.app
             if (sourceFilePath[sourceFilePath.Length - 1] != System.IO.Path.DirectorySeparatorChar)
                 sourceFilePath += System.IO.Path.DirectorySeparatorChar;
 
-            ZipOutputStream zipStream = new ZipOutputStream(File.Create(destinationZipFilePath));
+            using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(destinationZipFilePath)))
+            {
+                // Compression level on SharpZipLib's 0 to 9 scale.
+                zipStream.SetLevel(6);
 
-            // Compression level on SharpZipLib's 0 to 9 scale.
-            zipStream.SetLevel(6);
+                CreateZipFiles(sourceFilePath, zipStream, sourceFilePath);
 
-            CreateZipFiles(sourceFilePath, zipStream, sourceFilePath);
-
-            zipStream.Finish();
-
-            zipStream.Close();
+                zipStream.Finish();
+            }
 
         }
 

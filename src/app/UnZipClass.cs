@@ -12,51 +12,52 @@ namespace RenreZa.app
         /// </summary>
         public static void UnZip(string zipfile, string directoryName)
         {
-            ZipInputStream zipSteam = new ZipInputStream(File.OpenRead(zipfile));
-            string baseDir = GetBaseFolder(directoryName);
-
-            ZipEntry entry;
-            while ((entry = zipSteam.GetNextEntry()) != null)
+            using (ZipInputStream zipSteam = new ZipInputStream(File.OpenRead(zipfile)))
             {
-                string fname = Path.GetFileName(entry.Name);
-                if (!Directory.Exists(directoryName))
-                    Directory.CreateDirectory(directoryName);
+                string baseDir = GetBaseFolder(directoryName);
 
-                // Entries with no file name, such as folder entries, are skipped.
-                if (fname != String.Empty)
+                ZipEntry entry;
+                while ((entry = zipSteam.GetNextEntry()) != null)
                 {
-                    // A file entry with zero compressed size ends the whole extraction, and later
-                    // entries are not written.
-                    if (entry.CompressedSize == 0)
-                        break;
-                    string target = Path.GetFullPath(directoryName + entry.Name);
-                    // Entries whose resolved path falls outside the base folder are skipped, such
-                    // as names containing "..\".
-                    if (!target.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
-                        continue;
-                    FileStream fileWriter = File.Create(target);
+                    string fname = Path.GetFileName(entry.Name);
+                    if (!Directory.Exists(directoryName))
+                        Directory.CreateDirectory(directoryName);
 
-                    int size = 2048;
-                    byte[] data = new byte[2048];
-                    // Copies in 2048-byte chunks until Read returns 0 at the end of the entry.
-                    while (true)
+                    // Entries with no file name, such as folder entries, are skipped.
+                    if (fname != String.Empty)
                     {
-                        size = zipSteam.Read(data, 0, data.Length);
-                        if (size > 0)
+                        // A file entry with zero compressed size (an empty file) is skipped, and
+                        // later entries are still written.
+                        if (entry.CompressedSize == 0)
+                            continue;
+                        string target = Path.GetFullPath(directoryName + entry.Name);
+                        // Entries whose resolved path falls outside the base folder are skipped, such
+                        // as names containing "..\".
+                        if (!target.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+                            continue;
+                        // An entry below a subfolder ("sub/a.mdb") needs that folder first.
+                        Directory.CreateDirectory(Path.GetDirectoryName(target));
+                        using (FileStream fileWriter = File.Create(target))
                         {
-                            fileWriter.Write(data, 0, size);
-                        }
-                        else
-                        {
-                            break;
+                            int size = 2048;
+                            byte[] data = new byte[2048];
+                            // Copies in 2048-byte chunks until Read returns 0 at the end of the entry.
+                            while (true)
+                            {
+                                size = zipSteam.Read(data, 0, data.Length);
+                                if (size > 0)
+                                {
+                                    fileWriter.Write(data, 0, size);
+                                }
+                                else
+                                {
+                                    break;
+                                }
+                            }
                         }
                     }
-
-                    fileWriter.Close();
                 }
             }
-
-            zipSteam.Close();
         }
 
         /// <summary>
