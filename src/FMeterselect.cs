@@ -110,7 +110,7 @@ namespace RenreZa
         private bool Answers(int type, int addr, int channel)
         {
             // Type 51 is read at 0x00:200, the others at 0x10:channel (Form1.Thread_Mod).
-            byte[] request = type == 51 ? myseia.Request_Modbus(addr, 200, 0) : myseia.Request_Modbus(addr, channel, 16);
+            byte[] request = type == (int)METERID.MODBUS_Fence ? myseia.Request_Modbus(addr, 200, 0) : myseia.Request_Modbus(addr, channel, 16);
             // A late reply to the previous address must not count for this one.
             myPort.seriaPort.DiscardInBuffer();
             myPort.seriaPort.Write(request, 0, request.Length);

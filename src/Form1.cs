@@ -208,7 +208,7 @@ namespace RenreZa
         //创建显示的表（或重建表）
         private void creatshowdt(DataTable selectMeter)
         {
-            if (m_MeterId == 11)
+            if (m_MeterId == (int)METERID.CJ918P)
             {
                 // The program setup menu is available only for meter type 11.
                 toolProg.Enabled = true;
@@ -286,7 +286,7 @@ namespace RenreZa
 
             // Both branches set the same lengths: 8 bytes are sent and 7 bytes are read for each
             // reply.
-            if (m_MeterId < 16)
+            if (m_MeterId < (int)METERID.MODBUS)
             {
                 m_SendLen = 8;
                 m_RecLen = 7;
@@ -376,7 +376,7 @@ namespace RenreZa
                     {
                         // Meter type 51 is queried with the fixed arguments 200 and 0 instead of
                         // its channel and 16.
-                        if (m_MeterId == 51)//特别单位
+                        if (m_MeterId == (int)METERID.MODBUS_Fence)//特别单位
                         {
                             myPort.seriaPort.Write(myseia.Request_Modbus(y_addr, 200, 0), 0, m_SendLen);
                         }
