@@ -103,11 +103,11 @@ namespace RenreZa
                     {
                         Splash.MessBox = 0;
                         Splash.Status = "[Database" +
- ((int)(k / 10 - 1)).ToString() +
+ (k / 10 - 1).ToString() +
  "->Datatable" +
- ((int)(k % 10)).ToString() +
+ (k % 10).ToString() +
  "]has insufficient disk space.";
-                        Userstr.Add("[Database" + ((int)(k / 10 - 1)).ToString() + "->Datatable" + ((int)(k % 10)).ToString() + "]has insufficient disk space.");
+                        Userstr.Add("[Database" + (k / 10 - 1).ToString() + "->Datatable" + (k % 10).ToString() + "]has insufficient disk space.");
                     }
                     else
                     {
@@ -120,7 +120,7 @@ namespace RenreZa
             catch (Exception e)
             {
                 Splash.MessBox = 2;
-                Splash.Status = e.Message.ToString();
+                Splash.Status = e.Message;
                 Splash.errors = true;
                 return;
             }

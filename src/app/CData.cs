@@ -150,8 +150,7 @@ namespace RenreZa.app
 
         public void cleartable(string dtname)
         {
-            string[] dtname1 = new string[2];
-            dtname1 = dtname.Split(':');
+            string[] dtname1 = dtname.Split(':');
             if (dtname1[0] == "8")
             {
                 using (cn = new OleDbConnection(Ygdata + "Cache.mdb"))
