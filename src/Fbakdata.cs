@@ -42,7 +42,7 @@ namespace RenreZa
             catch (ZipException)
             {
             }
-            return CMFile.OutFileExits();
+            return CMFile.OutFileExists();
         }
 
         //恢复屏幕: once shown, the user picks the backup; the screen closes when none is restored

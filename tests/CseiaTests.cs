@@ -21,7 +21,7 @@ namespace RenreZa.Tests
             // PV of address 1 channel 1 (register 0x10:01), SV at register 0x00:00, write -200 to 0x00:01.
             Assert.AreEqual(new byte[] { 1, 3, 0x10, 1, 0, 1, 0xD1, 0x0A }, seia.Request_Modbus(1, 1, 16));
             Assert.AreEqual(new byte[] { 1, 3, 0, 0, 0, 1, 0x84, 0x0A }, seia.Request_Modbus(1, 0, 0));
-            Assert.AreEqual(new byte[] { 1, 6, 0, 1, 0xFF, 0x38, 0x98, 0x28 }, seia.Write_Modbas(1, 1, -200));
+            Assert.AreEqual(new byte[] { 1, 6, 0, 1, 0xFF, 0x38, 0x98, 0x28 }, seia.Write_Modbus(1, 1, -200));
         }
 
         [Test]

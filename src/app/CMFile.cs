@@ -8,7 +8,7 @@ namespace RenreZa.app
         /// <summary>
         /// True only when all nine record databases exist in bakout; one missing file gives false.
         /// </summary>
-        public static bool OutFileExits() {
+        public static bool OutFileExists() {
             string[] dbnames={"record0.mdb","record1.mdb","record2.mdb","record3.mdb","record4.mdb","record5.mdb","record6.mdb","record7.mdb","recordCache.mdb"};
             foreach(string  fn in  dbnames)
                 if(!System.IO.File.Exists(Path.Combine("bakout", fn)))return false;

@@ -86,7 +86,7 @@ namespace RenreZa.app
                 myPort.OpenPort();
                 foreach (DataRow dr in changed)
                 {
-                    byte[] request = myseia.Write_Modbas(addr, Convert.ToInt32(dr["Register"]), short.Parse(dr["Value"].ToString()));
+                    byte[] request = myseia.Write_Modbus(addr, Convert.ToInt32(dr["Register"]), short.Parse(dr["Value"].ToString()));
                     byte[] reply = Exchange(request, 8);
                     if (reply == null || !reply.SequenceEqual(request))
                     {

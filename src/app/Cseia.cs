@@ -26,7 +26,7 @@ namespace RenreZa.app
         /// <summary>
         /// Function 0x06 write of values to register 0:param, with the value sent high byte first.
         /// </summary>
-        public byte[] Write_Modbas(int addr,  int param, int values)
+        public byte[] Write_Modbus(int addr,  int param, int values)
         {
             byte[] tc = new byte[8];
             tc[0] = Convert.ToByte(addr);

@@ -12,12 +12,12 @@ namespace RenreZa.app
         /// </summary>
         public static void UnZip(string zipfile, string directoryName)
         {
-            using (ZipInputStream zipSteam = new ZipInputStream(File.OpenRead(zipfile)))
+            using (ZipInputStream zipStream = new ZipInputStream(File.OpenRead(zipfile)))
             {
                 string baseDir = GetBaseFolder(directoryName);
 
                 ZipEntry entry;
-                while ((entry = zipSteam.GetNextEntry()) != null)
+                while ((entry = zipStream.GetNextEntry()) != null)
                 {
                     string fname = Path.GetFileName(entry.Name);
                     if (!Directory.Exists(directoryName))
@@ -44,7 +44,7 @@ namespace RenreZa.app
                             // Copies in 2048-byte chunks until Read returns 0 at the end of the entry.
                             while (true)
                             {
-                                size = zipSteam.Read(data, 0, data.Length);
+                                size = zipStream.Read(data, 0, data.Length);
                                 if (size > 0)
                                 {
                                     fileWriter.Write(data, 0, size);
